@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class BackButton : MonoBehaviour
+{
+    public string goToScene;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Escape is the Android back key. GetKey is true on every frame the key is held.
+        if (Input.GetKey(KeyCode.Escape))
+        {
+            DorbeVan.ShowUnityAd();
+            SceneManager.LoadSceneAsync(goToScene, LoadSceneMode.Single);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class BtnSoundManager : MonoBehaviour
+{
+
+    private BtnSoundManager Instance;
+
+    public static BtnSoundManager instance;
+
+
+
+    public AudioClip[] _BtnSound;
+
+    void Start()
+    {
+
+        if (Instance == null)
+        {
+            // Keeps this object and its AudioSource alive across scene loads.
+            DontDestroyOnLoad(this);
+            Instance = this;
+            instance = Instance;
+        }
+
+    }
+
+    void Update()
+    {
+    }
+
+    public void PlayBtnSound()
+    {
+
+
+        // The integer overload excludes the upper bound, so any index fits; an empty array throws.
+        int rand = Random.Range(0, _BtnSound.Length);
+        GetComponent<AudioSource>().PlayOneShot(_BtnSound[rand]);
+
+
+
+
+    }
+
+}
