@@ -39,7 +39,7 @@ public class Bed_Room : MonoBehaviour {
         GameObject.Find("decorate room").GetComponent<AudioSource>().Play();
 
         yield return new WaitForSeconds(2.5f);
-        GameObject.Find("bg_Sound").GetComponent<AudioSource>().volume = 1f;
+        GameObject.Find("bg_sound").GetComponent<AudioSource>().volume = 1f;
         iTween.MoveTo(callout, iTween.Hash("x", 15.02f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 1.5f));
 
         yield return new WaitForSeconds(1.5f);
