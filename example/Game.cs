@@ -55,8 +55,10 @@ public static class Game
 
     static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
-    // A touch reaches an active object, and one with a collider only while the collider is on.
-    static bool Touchable(GameObject target) => target.activeInHierarchy && target.GetComponent<Collider>()?.enabled != false;
+    // A touch reaches an active object on the screen, 12.8 by 7.2 units around the origin (1280 by 720
+    // pixels at 100 a unit), and one with a collider only while the collider is on.
+    static bool Touchable(GameObject target) => target.activeInHierarchy && target.GetComponent<Collider>()?.enabled != false
+        && Math.Abs(target.transform.position.x) <= 6.4f && Math.Abs(target.transform.position.y) <= 3.6f;
 
     static GameObject Touched(string name)
     {
@@ -132,6 +134,8 @@ public static class Game
         var target = Player.objects.Where(o => o.name == name).OrderBy(o => !o.activeInHierarchy).FirstOrDefault()
             ?? throw new Exception("no object named " + name);
         Console.WriteLine(name + ": " + (target.activeInHierarchy ? "active" : "inactive") + " at " + target.transform.position
-            + " scale " + target.transform.localScale + string.Concat(target.GetComponents<Component>().Skip(1).Select(c => ", " + c)));
+            + " scale " + target.transform.localScale
+            + (target.transform.eulerAngles.Equals(default(Vector3)) ? "" : " rotation " + target.transform.eulerAngles)
+            + string.Concat(target.GetComponents<Component>().Skip(1).Select(c => ", " + c)));
     }
 }

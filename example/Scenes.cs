@@ -79,8 +79,8 @@ public static class Scenes
         Art("towel-glow");
         spa.bowel_btn = Button("bowl-1", spa, "bowel1", false);
         spa.lemon_brush = Tool("lemon", "lemon", true, -0.68f, -1.99f);
-        spa.bowel_btn1 = Button("bowel2", spa, "bowel2", x: 6);
-        spa.lemon_brush1 = Tool("lemon2", "lemon1", true, 6);
+        spa.bowel_btn1 = Button("bowel2", spa, "bowel2", x: 8);
+        spa.lemon_brush1 = Tool("lemon2", "lemon1", true, 8);
         foreach (var brush in new[] { spa.lemon_brush, spa.lemon_brush1 })
         {
             brush.GetComponent<BoxCollider>().enabled = false;
@@ -130,7 +130,7 @@ public static class Scenes
             squeeze.lip2 = lip2;
             squeeze.lip3 = lip3;
         }
-        Button("back", spa, "backto_selectiom", x: 6);
+        Button("back", spa, "backto_selectiom", x: 8);
         Back("Selection");
     }
 

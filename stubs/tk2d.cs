@@ -12,6 +12,8 @@ public class tk2dCameraResolutionOverride
 public class tk2dCamera : MonoBehaviour
 {
     public tk2dCameraResolutionOverride CurrentResolutionOverride = new tk2dCameraResolutionOverride();
+
+    public override string ToString() => base.ToString() + " " + CurrentResolutionOverride.autoScaleMode;
 }
 
 public class tk2dButton : MonoBehaviour

@@ -21,7 +21,7 @@ public class MakeupTests : Play
     {
         PaintFace();
         Assert.Contains("SpriteRenderer lips2", Show("lips"));
-        Do("wait 11");
+        Do("wait 12");
         Assert.Contains("SpriteRenderer blush3", Show("cheeks"));
         Assert.Contains("SpriteRenderer eyeshade1", Show("eyelids"));
         Assert.DoesNotContain("at (-8, 0, 0)", Show("next"));

@@ -55,6 +55,6 @@ public abstract class Play : IDisposable
     protected void ToDressUp()
     {
         PaintFace();
-        Do("wait 11", "tap next", "wait 1.5");
+        Do("wait 12", "tap next", "wait 1.5");
     }
 }

@@ -28,6 +28,7 @@ public class RoomTests : Play
         Assert.Contains("at (15.02, 1.21, 0)", Show("callout"));
         foreach (var pick in new[] { "Bg_Fun", "Bg_TextFun", "Bookrack_Fun", "Sofa_Fun", "Carpet_Fun", "Fain_Fun", "Bed_Fun" }) Do("call BedRoom " + pick + " 2");
         Assert.Contains("at (0, 8, 0)", Do("wait 1", "show back"));
+        Assert.Contains("error: back can't be touched now", Do("tap back"));
         Do("call BedRoom Toy_Fun 2", "wait 1");
         Assert.Contains("at (0, 2.233, 0)", Show("back"));
         Do("tap back");
@@ -52,7 +53,7 @@ public class RoomTests : Play
     {
         SpaUpToTowel();
         Do("rub towel-on-table drop", "rub towel-on-table drop", "rub towel-on-table drop", "tap bowl-1", "rub lemon lip", "tap shower_BTN",
-           "rub shower_1 lip", "tap bowel2", "rub lemon2 lip", "tap shower_BTN", "rub shower_1 lip", "wait 0.1");
+           "rub shower_1 lip", "wait 1.5", "tap bowel2", "rub lemon2 lip", "tap shower_BTN", "rub shower_1 lip", "wait 0.1");
         Assert.StartsWith("pimple1: active", Show("pimple1"));
         Do("rub pimple_remove pimple", "wait 2");
         Assert.Equal(1, PlayerPrefs.GetInt("spa"));
