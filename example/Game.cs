@@ -125,6 +125,7 @@ public static class Game
     static void PressEscape()
     {
         Input.held.Add(KeyCode.Escape);
+        Input.pressed.Add(KeyCode.Escape);
         Player.Frame();
         Input.held.Remove(KeyCode.Escape);
     }

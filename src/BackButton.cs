@@ -13,8 +13,8 @@ public class BackButton : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Escape is the Android back key. GetKey is true on every frame the key is held.
-        if (Input.GetKey(KeyCode.Escape))
+        // Escape is the Android back key. GetKeyDown is true only on the frame the key goes down.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             DorbeVan.ShowUnityAd();
             SceneManager.LoadSceneAsync(goToScene, LoadSceneMode.Single);

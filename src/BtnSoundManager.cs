@@ -14,7 +14,7 @@ public class BtnSoundManager : MonoBehaviour
     void Start()
     {
 
-        if (Instance == null)
+        if (instance == null)
         {
             // Keeps this object and its AudioSource alive across scene loads.
             DontDestroyOnLoad(this);

@@ -15,7 +15,7 @@ public class Camera_Script : MonoBehaviour
     }
     /// <summary>
     /// A front camera is preferred, with any other camera as fallback. If several match, each
-    /// starts a texture and the last one stays shown.
+    /// starts a texture, the one before it is stopped, and the last one stays shown.
     /// </summary>
     public void first_function()
     {
@@ -29,6 +29,7 @@ public class Camera_Script : MonoBehaviour
             {
                 if (devices[i].isFrontFacing)
                 {
+                    if (cam != null) cam.Stop();
                     cam = new WebCamTexture(devices[i].name);
                     cam.Play();
                     raw_img.texture = cam;
@@ -43,6 +44,7 @@ public class Camera_Script : MonoBehaviour
                 {
                     if (!devices[i].isFrontFacing)
                     {
+                        if (cam != null) cam.Stop();
                         cam = new WebCamTexture(devices[i].name);
                         cam.Play();
                         raw_img.texture = cam;

@@ -26,6 +26,7 @@ public class ElneRex_ScreenShot : MonoBehaviour
 
     private string[] files;
     private int whichScreenShotIsShown;
+    private Sprite shownPicture;
     void Start()
     {
 
@@ -63,6 +64,13 @@ public class ElneRex_ScreenShot : MonoBehaviour
         Sprite s = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(.5f, .5f));
 
         pic_panel.GetComponent<Image>().sprite = s;
+        // The picture shown before is let go, so paging does not keep every shot in memory.
+        if (shownPicture != null)
+        {
+            Destroy(shownPicture.texture);
+            Destroy(shownPicture);
+        }
+        shownPicture = s;
     }
     Texture2D GetScreenshotImage(string filePath)
     {

@@ -246,8 +246,9 @@ public class Listick_Main : MonoBehaviour {
 	/// </summary>
 	void Move_btn() {
 		
-		// The tweens are restarted on every frame while the condition holds.
+		// The flags are cleared once the tweens start, so they start once and are not rebuilt every frame.
 		if (istrue1 == true && istrue2 == true && istrue3 == true) {
+			istrue1 = istrue2 = istrue3 = false;
 			iTween.MoveTo(GameObject.Find ("next"),iTween.Hash ("x", -2.668491f,"islocal" , true , "easetype" , iTween.EaseType.easeInBounce ,"time", 1f));
 			iTween.ScaleTo(GameObject.Find ("next"),iTween.Hash ("x", 0.6f,"y", 0.6f,"islocal" , true , "easetype" , iTween.EaseType.linear ,"looptype", iTween.LoopType.pingPong ,"time", 1f));
 			

@@ -15,7 +15,7 @@ public class Main_Tv : MonoBehaviour {
 	void Start () {
 
 		GameObject.Find ("tk2dCamera").GetComponent <tk2dCamera> ().CurrentResolutionOverride.autoScaleMode = tk2dCameraResolutionOverride.AutoScaleMode.StretchToFit;
-		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.AdPosition_BOTTOM_CENTER);
+		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.BottomCenter);
 
 		// Both coroutines run together, so the callout (1 s) plays before the camera pan (4 s).
 		StartCoroutine(Camera_Move(4.0f));

@@ -23,6 +23,8 @@ public class Pimple_Remove : MonoBehaviour {
 			
 			
 			
+			// The collider goes off so that this pimple counts only once before it is hidden.
+			gameObject.GetComponent<BoxCollider>().enabled = false;
 			lip.SetActive(false);
 			lip2.SetActive(true);
 			

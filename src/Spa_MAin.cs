@@ -27,7 +27,7 @@ public class Spa_MAin : MonoBehaviour {
 
 		// Stretch the tk2d camera to fill the screen, whatever its aspect.
 		GameObject.Find ("tk2dCamera").GetComponent <tk2dCamera> ().CurrentResolutionOverride.autoScaleMode = tk2dCameraResolutionOverride.AutoScaleMode.StretchToFit;
-		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.AdPosition_BOTTOM_CENTER);
+		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.BottomCenter);
 
 		// The intro callout starts one second after load.
 		StartCoroutine(Wait_CallOut(1.0f));

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public static class DorbeVan
 {
-    public enum TeldetixAdPostion { AdPosition_BOTTOM_CENTER, BottomCenter }
+    public enum TeldetixAdPostion { BottomCenter }
 
     public static void ShowUnityAd() => Debug.Log("ad: full screen");
 

@@ -39,7 +39,7 @@ namespace UnityEngine
         {
             obj.destroyed = true;
             if (obj is Component component) component.gameObject.components.Remove(component);
-            else Player.objects.Remove((GameObject)obj);
+            else Player.objects.Remove(obj as GameObject);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -315,11 +315,13 @@ namespace UnityEngine
 
     public static class Input
     {
-        // The host moves the touch and holds keys here.
+        // The host moves the touch, presses keys and holds them here; a key pressed is down until the
+        // frame ends.
         public static Vector3 mousePosition;
-        public static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        public static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), pressed = new HashSet<KeyCode>();
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => pressed.Contains(key);
     }
 
     public static class Cursor
@@ -541,6 +543,7 @@ namespace UnityEngine
             routines.Clear();
             PlayerPrefs.values.Clear();
             Input.held.Clear();
+            Input.pressed.Clear();
             WebCamTexture.devices = WebCamTexture.phone;
             pending = -1;
         }
@@ -569,6 +572,7 @@ namespace UnityEngine
             foreach (var b in all.Where(b => Live(b) && b.started && b.enabled)) b.Receive("Update");
             Step(false);
             Step(true);
+            Input.pressed.Clear();
             if (pending < 0) return;
             var (name, build) = scenes[pending];
             pending = -1;

@@ -25,6 +25,8 @@ public class MakeupTests : Play
         Assert.Contains("SpriteRenderer blush3", Show("cheeks"));
         Assert.Contains("SpriteRenderer eyeshade1", Show("eyelids"));
         Assert.DoesNotContain("at (-8, 0, 0)", Show("next"));
+        // Only the pulse runs on once it has come in: the move is not rebuilt every frame.
+        Assert.EndsWith("tk2dButton, iTween\n", Show("next"));
         Assert.Contains("scene: LoadingScene\nscene: DressUp\n", Do("tap next", "wait 1.1"));
     }
 
@@ -127,9 +129,14 @@ public class MakeupTests : Play
         Do("call PhotoBooth LOAD_GALLERY_FUN");
         Assert.StartsWith("menu: inactive", Show("menu"));
         var first = Picture();
+        var image = GameObject.Find("pic_panel").GetComponent<UnityEngine.UI.Image>();
+        var firstSprite = image.sprite;
         var shown = Enumerable.Range(0, 3).Select(_ => { Do("call PhotoBooth NextPicture"); return Picture(); }).ToList();
         Assert.Equal(new[] { "10x10", "20x20", "30x30" }, shown.OrderBy(s => s.Length).ThenBy(s => s));
         Assert.Equal(first, shown[2]);
+        // A picture paged away from is let go with its texture.
+        Assert.True(firstSprite.destroyed && firstSprite.texture.destroyed);
+        Assert.False(image.sprite.destroyed);
         Do("call PhotoBooth PreviousPicture");
         Assert.Equal(shown[1], Picture());
         Do("call PhotoBooth PreviousPicture");

@@ -81,5 +81,13 @@ public class MenuTests : Play
     {
         ToRooms();
         Assert.Contains("ad: full screen\nscene: MainMenu\n", Do("key escape"));
+        // Held for a moment in a room, it goes back one scene only.
+        ToRooms();
+        Enter("spa");
+        Input.held.Add(KeyCode.Escape);
+        Input.pressed.Add(KeyCode.Escape);
+        var held = Do("wait 0.1");
+        Assert.Single(held.Split('\n'), line => line == "ad: full screen");
+        Assert.DoesNotContain("scene: MainMenu", held);
     }
 }

@@ -55,7 +55,9 @@ public class RoomTests : Play
         Do("rub towel-on-table drop", "rub towel-on-table drop", "rub towel-on-table drop", "tap bowl-1", "rub lemon lip", "tap shower_BTN",
            "rub shower_1 lip", "wait 1.5", "tap bowel2", "rub lemon2 lip", "tap shower_BTN", "rub shower_1 lip", "wait 0.1");
         Assert.StartsWith("pimple1: active", Show("pimple1"));
-        Do("rub pimple_remove pimple", "wait 2");
+        // Rubbed over again before they are hidden, each pimple still counts once.
+        var counted = Do("rub pimple_remove pimple", "rub pimple_remove pimple", "wait 2");
+        Assert.Equal(new[] { "1", "2", "3", "4" }, counted.Split('\n').Where(line => int.TryParse(line, out _)));
         Assert.Equal(1, PlayerPrefs.GetInt("spa"));
         Assert.StartsWith("lip3: active", Show("lip3"));
         Assert.StartsWith("pimple4: inactive", Show("pimple4"));
