@@ -24,7 +24,7 @@ public class Camera_Script : MonoBehaviour
         // With no devices, cam stays null and the RawImage is unchanged.
         if (devices.Length > 0)
         {
-            bool chk = true;
+            bool no_front_camera = true;
             for (int i = 0; i < devices.Length; i++)
             {
                 if (devices[i].isFrontFacing)
@@ -33,12 +33,12 @@ public class Camera_Script : MonoBehaviour
                     cam = new WebCamTexture(devices[i].name);
                     cam.Play();
                     raw_img.texture = cam;
-                    chk = false;
+                    no_front_camera = false;
                 }
             }
 
-            // chk is still true only when no front-facing camera was found.
-            if(chk)
+            // no_front_camera is still true only when no front-facing camera was found.
+            if(no_front_camera)
             {
                 for (int i = 0; i < devices.Length; i++)
                 {
@@ -48,7 +48,7 @@ public class Camera_Script : MonoBehaviour
                         cam = new WebCamTexture(devices[i].name);
                         cam.Play();
                         raw_img.texture = cam;
-                        chk = false;
+                        no_front_camera = false;
                     }
                 }
 

@@ -11,12 +11,12 @@ public class Eyeshade1 : MonoBehaviour {
 	public GameObject oldsprite;
 	public  Sprite[] newsprite;
 
-	public static bool istrue;
+	public static bool play_stars;
 	public GameObject hand2;
     
 	// Use this for initialization
 	void Start () {
-		istrue = true;
+		play_stars = true;
 	}
 
 	public void OnTriggerEnter(Collider col)
@@ -27,7 +27,7 @@ public class Eyeshade1 : MonoBehaviour {
 			StartCoroutine (wait_alpha (0.5f));
 			// This static flag is separate from the blush ones, so each makeup type plays its own
 			// stars.
-			istrue = true;
+			play_stars = true;
 		}
 
 	}
@@ -40,9 +40,9 @@ public class Eyeshade1 : MonoBehaviour {
             yield return new WaitForSeconds(1f);
 		}
 
-		if (istrue == true) {
+		if (play_stars == true) {
 			GameObject.Find("VfxStarsFourPointsColor").GetComponent<ParticleSystem>().Play ();
-			istrue = false;
+			play_stars = false;
 		}
         
 
@@ -50,6 +50,6 @@ public class Eyeshade1 : MonoBehaviour {
         this.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         this.gameObject.GetComponent<BoxCollider>().enabled = true;        
         // Marks the eyeshade step done only after the fade, so early completion checks miss it.
-        Listick_Main.istrue2 = true;
+        Listick_Main.eyeshade_done = true;
 	}
 }

@@ -10,11 +10,11 @@ public class Eyeshade2 : MonoBehaviour {
 
 	public Sprite[] newsprite;
 	
-	public static bool istrue;
+	public static bool play_stars;
 	public GameObject hand2;
 	void  Start (){
 
-		istrue = true;
+		play_stars = true;
 }
 	
 	/// <summary>
@@ -29,7 +29,7 @@ public class Eyeshade2 : MonoBehaviour {
 			gameObject.GetComponent<BoxCollider>().enabled=false;
 			StartCoroutine ( wait_alpha ( 0.5f ));
 
-			istrue = true;
+			play_stars = true;
 		}
 }
 	
@@ -50,12 +50,12 @@ public class Eyeshade2 : MonoBehaviour {
 			yield return new WaitForSeconds(1); 
 		}
 
-		// istrue is static and shared, so the stars burst plays at most once per fade, no matter
+		// play_stars is static and shared, so the stars burst plays at most once per fade, no matter
 		// how many overlays finish together.
-		if (istrue)
+		if (play_stars)
 		{
 			GameObject.Find ("VfxStarsFourPointsColor").GetComponent<ParticleSystem> ().Play ();
-			istrue = false;
+			play_stars = false;
 
 		}
 		

@@ -35,9 +35,9 @@ public class Listick_Main : MonoBehaviour {
 	public GameObject hand1;
 	public GameObject hand2;
 	public GameObject hand3;
-	public static bool istrue1;
-	public static bool istrue2;
-	public static bool istrue3;
+	public static bool blush_done;
+	public static bool eyeshade_done;
+	public static bool lip_done;
 	
 	public GameObject callout;
 	
@@ -57,9 +57,9 @@ public class Listick_Main : MonoBehaviour {
 		GameObject.Find ("close eyes").GetComponent<SpriteRenderer> ().enabled = true; 
 
 		
-		istrue1 = false;
-		istrue2 = false;
-		istrue3 = false;
+		blush_done = false;
+		eyeshade_done = false;
+		lip_done = false;
 		StartCoroutine ( Wait_CallOut ( 1f ));
 
 		
@@ -169,10 +169,10 @@ public class Listick_Main : MonoBehaviour {
 		lip_value = a - 1;
 		// Tiles painted with the previous colour get their mask off and their collider back on, so
 		// lipstick counts them again.
-		foreach (GameObject summit  in GameObject.FindGameObjectsWithTag ("lip"))
+		foreach (GameObject tile  in GameObject.FindGameObjectsWithTag ("lip"))
 		{
-			summit.GetComponent<SpriteMask>().enabled=false;
-			summit.GetComponent<BoxCollider>().enabled=true;
+			tile.GetComponent<SpriteMask>().enabled=false;
+			tile.GetComponent<BoxCollider>().enabled=true;
 		}
 		
 		
@@ -247,8 +247,8 @@ public class Listick_Main : MonoBehaviour {
 	void Move_btn() {
 		
 		// The flags are cleared once the tweens start, so they start once and are not rebuilt every frame.
-		if (istrue1 == true && istrue2 == true && istrue3 == true) {
-			istrue1 = istrue2 = istrue3 = false;
+		if (blush_done == true && eyeshade_done == true && lip_done == true) {
+			blush_done = eyeshade_done = lip_done = false;
 			iTween.MoveTo(GameObject.Find ("next"),iTween.Hash ("x", -2.668491f,"islocal" , true , "easetype" , iTween.EaseType.easeInBounce ,"time", 1f));
 			iTween.ScaleTo(GameObject.Find ("next"),iTween.Hash ("x", 0.6f,"y", 0.6f,"islocal" , true , "easetype" , iTween.EaseType.linear ,"looptype", iTween.LoopType.pingPong ,"time", 1f));
 			

@@ -18,7 +18,7 @@ public class Main_bg : MonoBehaviour {
     public static int bg_value;
 
     public GameObject[] bg_texture, bg_textbtn;
-    public static int btg_textvalue;
+    public static int bg_textvalue;
 
     public GameObject[] bookrack, bookrackbtn;
     public static int bookrack_value;
@@ -46,7 +46,7 @@ public class Main_bg : MonoBehaviour {
         // The indexes are static, so they outlive a scene reload; resetting them here keeps a
         // stale index from hiding the wrong item.
         bg_value = 0;
-        btg_textvalue = 0;
+        bg_textvalue = 0;
         bookrack_value = 0;
         sofa_value = 0;
         Carpet_value = 0;
@@ -102,12 +102,12 @@ public class Main_bg : MonoBehaviour {
     public void Bg_TextFun(int a)
     {
         istrue2 = true;
-        bg_texture[btg_textvalue].SetActive(false);
+        bg_texture[bg_textvalue].SetActive(false);
         hit.gameObject.transform.position = bg_textbtn[a - 1].transform.position;
         hit.Play();
         hit1.Play();
         bg_texture[a - 1].SetActive(true);
-        btg_textvalue = a - 1;                
+        bg_textvalue = a - 1;                
         back();
     }
     

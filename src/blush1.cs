@@ -10,12 +10,12 @@ public class blush1 : MonoBehaviour {
 	public GameObject oldsprite;
 	public Sprite[] newsprite;
 
-	public static bool istrue;
+	public static bool play_stars;
 	public GameObject hand3;
     
 	// Use this for initialization
 	void Start () {
-		istrue = true;
+		play_stars = true;
 	}
 
 	public void OnTriggerEnter(Collider col)
@@ -27,7 +27,7 @@ public class blush1 : MonoBehaviour {
 			// current one.
 			this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			StartCoroutine (wait_alpha (0.5f));
-			istrue = true;
+			play_stars = true;
 
 		}
 
@@ -43,11 +43,11 @@ public class blush1 : MonoBehaviour {
             yield return new WaitForSeconds(1f);
 		}
 
-		// istrue is static, so the stars play once for all blush instances until a trigger sets it
+		// play_stars is static, so the stars play once for all blush instances until a trigger sets it
 		// again.
-		if (istrue == true) {
+		if (play_stars == true) {
 			GameObject.Find("VfxStarsFourPointsColor").GetComponent<ParticleSystem>().Play ();
-			istrue = false;
+			play_stars = false;
 		}
         
         oldsprite.GetComponent<SpriteRenderer>().sprite = newsprite[Listick_Main.blush_value];

@@ -10,12 +10,12 @@ public class blush2 : MonoBehaviour {
 	public GameObject oldsprite;
 	public Sprite[] newsprite;
 
-	public static bool istrue;
+	public static bool play_stars;
 	public GameObject hand3;
 
 	// Use this for initialization
 	void Start () {
-		istrue = true;
+		play_stars = true;
 	}
 
 	public void OnTriggerEnter(Collider col)
@@ -25,7 +25,7 @@ public class blush2 : MonoBehaviour {
 			hand3.SetActive (false);
 			this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			StartCoroutine (wait_alpha (0.5f));
-			istrue = true;
+			play_stars = true;
 		}
 	}
 
@@ -39,14 +39,14 @@ public class blush2 : MonoBehaviour {
             yield return new WaitForSeconds(1f);
 		}
 
-		if (istrue == true) {
+		if (play_stars == true) {
 			GameObject.Find("VfxStarsFourPointsColor").GetComponent<ParticleSystem>().Play ();
-			istrue = false;
+			play_stars = false;
 		}
         oldsprite.GetComponent<SpriteRenderer>().sprite = newsprite[Listick_Main.blush_value];
 		this.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         this.gameObject.GetComponent<BoxCollider>().enabled = true;
         // The flag is set only after the whole fade ends, around 10.5 s after contact.
-        Listick_Main.istrue1 = true;
+        Listick_Main.blush_done = true;
 	} 
 }

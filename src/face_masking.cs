@@ -54,11 +54,11 @@ void 	Start () {
 				
 				// Patches tagged "lip" get their colliders back, so the shower pass can count them
 				// again.
-				foreach (GameObject summit  in GameObject.FindGameObjectsWithTag ("lip"))
+				foreach (GameObject patch  in GameObject.FindGameObjectsWithTag ("lip"))
 				{
-					summit.GetComponent<BoxCollider>().enabled=true;
+					patch.GetComponent<BoxCollider>().enabled=true;
 					
-					summit.GetComponent<SpriteMask>().enabled=true;
+					patch.GetComponent<SpriteMask>().enabled=true;
 					
 				}			
 				
@@ -88,11 +88,11 @@ void 	Start () {
 				GameObject.Find("shower_BTN").GetComponent<BoxCollider>().enabled=true;
 				iTween.ScaleTo(GameObject.Find("shower_BTN"),iTween.Hash ("x",0.75f,"y",0.75f,"islocal" , true , "easetype" , iTween.EaseType.linear ,"looptype", iTween.LoopType.pingPong ,"time", 1f));
 				
-				foreach (GameObject summit  in GameObject.FindGameObjectsWithTag ("lip"))
+				foreach (GameObject patch  in GameObject.FindGameObjectsWithTag ("lip"))
 				{
-					summit.GetComponent<BoxCollider>().enabled=true;
+					patch.GetComponent<BoxCollider>().enabled=true;
 					
-					summit.GetComponent<SpriteMask>().enabled=true;
+					patch.GetComponent<SpriteMask>().enabled=true;
 					
 				}			
 				
@@ -131,11 +131,11 @@ void 	Start () {
 				GameObject.Find("cucam").SetActive(false);
 				GameObject.Find ("close eyes").GetComponent<Animator>().enabled=true;
 				
-				foreach (GameObject summit  in GameObject.FindGameObjectsWithTag ("lip"))
+				foreach (GameObject patch  in GameObject.FindGameObjectsWithTag ("lip"))
 				{
-					summit.GetComponent<BoxCollider>().enabled=true;
+					patch.GetComponent<BoxCollider>().enabled=true;
 
-					summit.GetComponent<SpriteMask>().enabled=false;
+					patch.GetComponent<SpriteMask>().enabled=false;
 					
 				}
 				

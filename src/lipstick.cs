@@ -26,7 +26,7 @@ public class lipstick : MonoBehaviour {
 			gameObject.GetComponent<SpriteMask>().enabled=true;
 			
 			gameObject.GetComponent<BoxCollider>().enabled=false;
-			Listick_Main.istrue3 = true;
+			Listick_Main.lip_done = true;
 			
 			// The lip sprite is swapped only on the 116th touched tile, which is presumably the
 			// full set of tiles.
