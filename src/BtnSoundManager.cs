@@ -3,8 +3,6 @@ using UnityEngine;
 public class BtnSoundManager : MonoBehaviour
 {
 
-    private BtnSoundManager Instance;
-
     public static BtnSoundManager instance;
 
 
@@ -18,8 +16,7 @@ public class BtnSoundManager : MonoBehaviour
         {
             // Keeps this object and its AudioSource alive across scene loads.
             DontDestroyOnLoad(this);
-            Instance = this;
-            instance = Instance;
+            instance = this;
         }
 
     }

@@ -139,12 +139,11 @@ public class ElneRex_ScreenShot : MonoBehaviour
         var timeStamp = System.DateTime.Now.ToString("dd-MM-yyyy-HH-mm-ss");
 
         string fileName = "Screenshot" + timeStamp + ".png";
-        string pathToSave = fileName;
 
 
         // Social_Media_Share later joins this bare name with persistentDataPath.
-        gameObject.GetComponent<Social_Media_Share>().destination = pathToSave;
-        ScreenCapture.CaptureScreenshot(pathToSave);
+        gameObject.GetComponent<Social_Media_Share>().destination = fileName;
+        ScreenCapture.CaptureScreenshot(fileName);
 
         // The capture is written at the end of the frame, so the UI stays hidden until then.
         yield return new WaitForEndOfFrame();

@@ -42,7 +42,7 @@ public class Mask_Script : MonoBehaviour
         {
             for (float j = start_axis.x; j < end_axis.x; j += 0.02f)
             {
-                GameObject obj = Instantiate(Resources.Load("msk"), new Vector3(j, i, 0), Quaternion.identity) as GameObject;
+                Instantiate(Resources.Load("msk"), new Vector3(j, i, 0), Quaternion.identity);
             }
         }
     }

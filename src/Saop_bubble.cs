@@ -34,8 +34,7 @@ public class Saop_bubble: MonoBehaviour {
 		    GameObject.Find ("soap").SetActive (false);
 			GameObject.Find("soupp1").GetComponent<AudioSource>().Stop();
 
-				GameObject[] _go = GameObject.FindGameObjectsWithTag("soap");
-				foreach (GameObject go in _go)
+				foreach (GameObject go in GameObject.FindGameObjectsWithTag("soap"))
 				{
 					go.GetComponent<BoxCollider> ().enabled = true;
 				}
